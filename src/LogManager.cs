@@ -14,10 +14,9 @@ namespace Evritor.UpgradeUtility
     {
         private static string LogFileName = string.Empty;
         /// <summary>
-        /// This is the application's base directory, which is not where CreateTraceListner puts the
-        /// log file.
+        /// The folder CreateTraceListner puts the log file in.
         /// </summary>
-        private static readonly string Logfilepath = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string Logfilepath = EFMTPaths.GetEFMTWorkingFolder(Constants.EFMT_Temporary_Logfile_Folder);
         /// <summary>
         /// Captured once at type load; the Process object caches its memory figures, so values read
         /// later through this field can stay at the first reading.
@@ -113,8 +112,7 @@ namespace Evritor.UpgradeUtility
                 Trace.WriteLine("PrivateMemory                        : " + (processInfo.PrivateMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("Virtual Memory Paging File            : " + (processInfo.PagedMemorySize64 / 1024) + " KBytes of Memory.");
                 
-                // Both paging lines print the same current paged size; the peak is never read.
-                Trace.WriteLine("MAXVirtualMemoryPagingFile    : " + (processInfo.PagedMemorySize64 / 1024) + " KBytes of Memory.");
+                Trace.WriteLine("MAXVirtualMemoryPagingFile    : " + (processInfo.PeakPagedMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("Pageable System Memory                : " + (processInfo.PagedSystemMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("");
 
@@ -211,7 +209,7 @@ namespace Evritor.UpgradeUtility
                 Trace.WriteLine("MAX Virtual Memory                : " + (ProcessInfo.PeakVirtualMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("PrivateMemory                        : " + (ProcessInfo.PrivateMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("VirtualMemoryPagingFile            : " + (ProcessInfo.PagedMemorySize64 / 1024) + " KBytes of Memory.");
-                Trace.WriteLine("MAXVirtualMemoryPagingFile    : " + (ProcessInfo.PagedMemorySize64 / 1024) + " KBytes of Memory.");
+                Trace.WriteLine("MAXVirtualMemoryPagingFile    : " + (ProcessInfo.PeakPagedMemorySize64 / 1024) + " KBytes of Memory.");
                 Trace.WriteLine("PageableSystemMemory                : " + (ProcessInfo.PagedSystemMemorySize64 / 1024) + " KBytes of Memory.");
 
                 Trace.WriteLine("");
