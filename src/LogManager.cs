@@ -18,8 +18,8 @@ namespace Evritor.UpgradeUtility
         /// </summary>
         private static readonly string Logfilepath = EFMTPaths.GetEFMTWorkingFolder(Constants.EFMT_Temporary_Logfile_Folder);
         /// <summary>
-        /// Captured once at type load; the Process object caches its memory figures, so values read
-        /// later through this field can stay at the first reading.
+        /// Captured once at type load; the Process object caches its memory figures, so EndLogging
+        /// refreshes it before reading them.
         /// </summary>
         private static readonly Process ProcessInfo = Process.GetCurrentProcess();
         private static readonly Random Random = new Random();
@@ -91,8 +91,7 @@ namespace Evritor.UpgradeUtility
         /// </summary>
         public static void StartLogging()
         {
-            // A fresh Process object here, so these figures are current at start, unlike the ones
-            // in EndLogging.
+            // A fresh Process object here, so these figures are current at start.
             Process processInfo = Process.GetCurrentProcess();
             lock (_loggingLock)
             {
@@ -198,6 +197,7 @@ namespace Evritor.UpgradeUtility
         {
             lock (_loggingLock)
             {
+                ProcessInfo.Refresh();
                 Trace.WriteLine("");
                 Trace.WriteLine("STOP                      " + DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 Trace.WriteLine("");
