@@ -23,9 +23,8 @@ namespace Evritor.UpgradeUtility
                 XslCompiledTransform myXslTrans = new XslCompiledTransform();
 
                 // The stylesheet is loaded from the copy just made in the report folder, so the
-                // copy must come first; on a case-sensitive comparison the names differ, but
-                // Windows file names ignore case.
-                myXslTrans.Load(_reportFolder + "\\Output.xslt");
+                // copy must come first.
+                myXslTrans.Load(_reportFolder + "\\output.xslt");
                 string _htmlReportFile = _reportFolder + "\\EvritorFirmwareManagementTool_Report.html";
                 // The transform writes the HTML next to the copied images, so relative image
                 // references in the stylesheet resolve from the report folder.
