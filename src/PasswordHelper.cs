@@ -71,7 +71,7 @@ namespace Evritor.UpgradeUtility
 
                 // When the change came from typing, the box already holds the value; writing it
                 // again would move the caret to the start.
-                if (!(bool)GetIsUpdating(passwordBox))
+                if (!GetIsUpdating(passwordBox))
                 {
                     passwordBox.Password = (string)e.NewValue;
                 }
