@@ -48,30 +48,30 @@ namespace Evritor.UpgradeUtility
         private void CopyAccessoryFilesToTempFolder(string ePackTempTargetDir)
         {
             string _destFilePath = string.Empty;
-            string _programDataPath = string.Empty;
+            string _installFolderPath = string.Empty;
 
             // A 64-bit Windows keeps 32-bit programs under "Program Files (x86)", so the install
             // folder is chosen by the operating system's bitness, not the process's.
             if (Environment.Is64BitOperatingSystem)
             {
-                _programDataPath = "C:\\Program Files (x86)\\Evritor\\Evritor Firmware Management Tool";
+                _installFolderPath = "C:\\Program Files (x86)\\Evritor\\Evritor Firmware Management Tool";
             }
             else
             {
-                _programDataPath = "C:\\Program Files\\Evritor\\Evritor Firmware Management Tool";
+                _installFolderPath = "C:\\Program Files\\Evritor\\Evritor Firmware Management Tool";
             }
 
             //Copying output.xslt
-            string _xsltFileName = _programDataPath + "\\output.xslt";
+            string _xsltFileName = _installFolderPath + "\\output.xslt";
             _destFilePath = ePackTempTargetDir + "\\output.xslt";
             File.Copy(_xsltFileName, _destFilePath, true);            
 
             //Copying epack.jpg
-            string _epackJPGFile = _programDataPath + "\\Resources\\Images\\epack.jpg";
+            string _epackJPGFile = _installFolderPath + "\\Resources\\Images\\epack.jpg";
             _destFilePath = ePackTempTargetDir + "\\epack.jpg";
             File.Copy(_epackJPGFile, _destFilePath, true);
             //Copying evritorlogo.png
-            string _evritorlogo = _programDataPath + "\\Resources\\Images\\Eurothermlogo.png";
+            string _evritorlogo = _installFolderPath + "\\Resources\\Images\\Eurothermlogo.png";
             _destFilePath = ePackTempTargetDir + "\\Eurothermlogo.png";
             File.Copy(_evritorlogo, _destFilePath, true); 
 
